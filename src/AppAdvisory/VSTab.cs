@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace AppAdvisory {
+	/// <summary>
+	/// Tabs of the editor window.
+	/// </summary>
+	public enum VSTab {
+		Welcome, 
+		AdsSettings
+	}
+}
