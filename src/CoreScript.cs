@@ -65,12 +65,15 @@ public class CoreScript : MonoBehaviour {
             // Only the first non-null level controller is given this core.
             if (PlayerSystem.BankController != null) {
                 PlayerSystem.BankController.CoreSystem = this;
+                curGameType = GameType.Bank;
             }
             else if (PlayerSystem.MuseumController != null) {
                 PlayerSystem.MuseumController.CoreSystem = this;
+                curGameType = GameType.Museum;
             }
             else if (PlayerSystem.HouseController != null) {
                 PlayerSystem.HouseController.CoreSystem = this;
+                curGameType = GameType.House;
             }
 
             UIParent = GameObject.FindGameObjectWithTag("GameUI").transform;

@@ -22,7 +22,7 @@ public class LanguageSystem : MonoBehaviour {
             curLang = Languages.ENGLISH;
         }
         else if (Application.systemLanguage == SystemLanguage.Turkish) {
-            curLang = Languages.TURKISH;
+            curLang = Languages.TÜRKÇE;
         }
         else {
             curLang = Languages.ENGLISH;
@@ -35,7 +35,7 @@ public class LanguageSystem : MonoBehaviour {
         // Inside this branch "to" is never English, so only the Turkish lookup can run. A missing
         // key makes Find return null, which throws a NullReferenceException.
         if (to != Languages.ENGLISH) {
-            return to == Languages.ENGLISH ? Translates.Find(t => (from == Languages.TURKISH ? t.TRKey : string.Empty) == thing).ENKey : to == Languages.TURKISH ? Translates.Find(t => (from == Languages.ENGLISH ? t.ENKey : string.Empty) == thing).TRKey : string.Empty;
+            return to == Languages.ENGLISH ? Translates.Find(t => (from == Languages.TÜRKÇE ? t.TRKey : string.Empty) == thing).ENKey : to == Languages.TÜRKÇE ? Translates.Find(t => (from == Languages.ENGLISH ? t.ENKey : string.Empty) == thing).TRKey : string.Empty;
         }
         else {
             // Translating to English returns the input unchanged, so callers always pass English
@@ -61,7 +61,7 @@ public class LanguageSystem : MonoBehaviour {
                         }
                         catch{ }
                     }
-                    else if (to == Languages.TURKISH) {
+                    else if (to == Languages.TÜRKÇE) {
                         try {
                             tText.text = Translates.Find(t => (from == Languages.ENGLISH ? t.ENKey : t.ENKey) == tText.text).TRKey;
                         }

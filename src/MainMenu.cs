@@ -180,7 +180,7 @@ public class MainMenu : MonoBehaviour
         SoundSwitch.onValueChanged.AddListener(Sound_Changed);
         GraphicSwitch.value = CoreSystem.SettingsSystem.GetGraphic();
         CoreSystem.LanguageSystem.forMenuShow = true;
-        LangDropdown.value = (CoreSystem.currentLang == Languages.TURKIYE) ? 1 : (CoreSystem.currentLang == Languages.ENGLISH) ? 0 : 0;
+        LangDropdown.value = (CoreSystem.currentLang == Languages.TÜRKÇE) ? 1 : (CoreSystem.currentLang == Languages.ENGLISH) ? 0 : 0;
         CoreSystem.LanguageSystem.forMenuShow = false;
     }
 

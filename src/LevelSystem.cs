@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The missions. Where a scene name is given the level is the one of that scene, else the one of
+/// that ID. A level is completed when its ID is below the saved mission level.
+/// </summary>
+public class LevelSystem : MonoBehaviour {
+    [SerializeField]
+    private CoreScript CoreSystem;
+
+    public List<GameLevel> GameLevels;
+
+    public int GetLevelID(string sceneName) {
+        return GameLevels.FindIndex(l => l.SceneName == sceneName);
+    }
+
+    public string GetLevelSceneName(int ID) {
+        return GameLevels[ID].SceneName;
+    }
+
+    private int LevelID(int ID, string sceneName) {
+        return string.IsNullOrEmpty(sceneName) ? ID : GetLevelID(sceneName);
+    }
+
+    public string GetLevelName(int ID, string sceneName, Languages lang) {
+        GameLevel level = GameLevels[LevelID(ID, sceneName)];
+        return lang == Languages.ENGLISH ? level.Name : level.TRName;
+    }
+
+    public string GetLevelDescription(int ID, string sceneName, Languages lang) {
+        GameLevel level = GameLevels[LevelID(ID, sceneName)];
+        return lang == Languages.ENGLISH ? level.Description : level.TRDescription;
+    }
+
+    public int GetLevelProfit(int ID, string sceneName) {
+        return GameLevels[LevelID(ID, sceneName)].Profit;
+    }
+
+    public int GetLevelStatPlus(int ID, string sceneName) {
+        return GameLevels[LevelID(ID, sceneName)].StatPlus;
+    }
+
+    public bool GetLevelCompleted(int ID, string sceneName = null) {
+        return LevelID(ID, sceneName) < CoreSystem.SaveSystem.GetMissionLevel();
+    }
+}
+
+[System.Serializable]
+public class GameLevel {
+    public string Name;
+    public string TRName;
+    public string Description;
+    public string TRDescription;
+    public int Profit;
+    public int StatPlus;
+    public string SceneName;
+    public Sprite Image;
+}
