@@ -32,12 +32,13 @@ public static class Program
 public class Host
 {
     Dictionary<GameObject, (bool active, string text)> shown = new Dictionary<GameObject, (bool, string)>();
-    string scene = "";
+    string loaded;
 
     /// <summary>Registers the scenes and opens the main menu; answers what the screen shows.</summary>
     public string Start()
     {
         Scenes.Register();
+        SceneManager.sceneLoaded += (scene, mode) => loaded = scene.name;
         SceneManager.LoadScene("MainMenu");
         return Settle(0);
     }
@@ -122,11 +123,8 @@ public class Host
     string Changes()
     {
         var output = new StringBuilder();
-        if (Engine.ActiveScene != scene)
-        {
-            scene = Engine.ActiveScene;
-            output.AppendLine("[scene " + scene + "]");
-        }
+        if (loaded != null) output.AppendLine("[scene " + loaded + "]");
+        loaded = null;
         var now = Engine.Objects.ToDictionary(g => g, g => (g.activeSelf, g.GetComponent<Text>()?.text));
         foreach (var (go, (active, text)) in now)
         {
