@@ -54,11 +54,6 @@ namespace UnityEngine
             return new Vector3(r.x, r.y, r.z);
         }
 
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float dot = Math.Min(1f, Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w));
-            return (float)(2.0 * Math.Acos(dot) * 180.0 / Math.PI);
-        }
     }
 
     public struct Color
