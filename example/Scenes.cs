@@ -43,6 +43,7 @@ public static class Scenes
     }
 
     static void Set(object target, string field, object value) => Fields(target.GetType()).First(f => f.Name == field).SetValue(target, value);
+    static object Get(object target, string field) => Fields(target.GetType()).First(f => f.Name == field).GetValue(target);
 
     static IEnumerable<FieldInfo> Fields(Type type)
     {
@@ -152,11 +153,10 @@ public static class Scenes
         dropdown.onValueChanged.AddListener(value => menu.Lang_Changed());
         menu.LangDropdown = dropdown;
         Fill(menu, ui);
-        var bar = (Slider)Fields(typeof(MainMenu)).First(f => f.Name == "levelStartBar").GetValue(menu);
-        bar.maxValue = 100f;
+        ((Slider)Get(menu, "levelStartBar")).maxValue = 100f;
         Hide(menu.invNoItemPanel);
         foreach (var hidden in new[] { "failStatusImg", "successStatusImg", "levelPlayImage", "levelLockImage" })
-            Hide((GameObject)Fields(typeof(MainMenu)).First(f => f.Name == hidden).GetValue(menu));
+            Hide((GameObject)Get(menu, hidden));
     }
 
     // What every level holds: its UI, the player and the screen size.

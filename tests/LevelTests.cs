@@ -115,7 +115,7 @@ public class LevelTests
         Assert.False(game.Shown("RoofGlass"));
         game.Interact("RopeReleasePoint");
         game.Do("wait 4.1");
-        Assert.Equal(19f, game.Player.transform.position.z + game.Player.transform.position.x - 1f, 3);
+        Assert.Equal(0f, Vector3.Distance(new Vector3(0, 0, 20), game.Player.transform.position), 3);
         game.Interact("Glass");
         Assert.Contains("shown: JewelleryPickup", game.Do("wait 3.6"));
         game.Interact("JewelleryPickup");
