@@ -105,8 +105,11 @@ public class Host
             return;
         }
         var collider = target.GetComponents<Collider>().FirstOrDefault(c => c.enabled);
-        if (walkThere && collider == null) throw new ArgumentException(name + " has no collider");
-        if (walkThere) player.transform.position = target.transform.position;
+        if (walkThere)
+        {
+            if (collider == null) throw new ArgumentException(name + " has no collider");
+            player.transform.position = target.transform.position;
+        }
         Engine.Send(player, message, collider);
         Engine.Send(target, message, player.GetComponent<Collider>());
     }

@@ -42,7 +42,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
         /// <summary>The clips played once, in order, with their volume.</summary>
         public readonly List<(AudioClip clip, float volume)> oneShots = new List<(AudioClip, float)>();

@@ -28,8 +28,7 @@ namespace UnityEngine
 
         internal Object CloneShallow() => (Object)MemberwiseClone();
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Engine.Clone(original, parent);
-        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null);
+        public static GameObject Instantiate(GameObject original, Transform parent) => Engine.Clone(original, parent);
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object target) => Engine.Keep(target);
         public static T FindObjectOfType<T>() where T : Object => Engine.Find<T>().FirstOrDefault();
@@ -113,9 +112,7 @@ namespace UnityEngine
             {
                 Vector3 worldPosition = position;
                 Quaternion worldRotation = rotation;
-                parentTransform?.children.Remove(this);
-                parentTransform = value;
-                value?.children.Add(this);
+                SetParent(value);
                 position = worldPosition;
                 rotation = worldRotation;
             }
@@ -159,7 +156,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
-        public void CancelInvoke() => Engine.CancelInvokes(this, null);
 
         public static void print(object message) => Debug.Log(message);
     }
