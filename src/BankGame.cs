@@ -29,10 +29,6 @@ public class BankGame : LevelGame {
     public AudioClip ScreamSnd;
     public AudioClip SirenSnd;
 
-    [Header("Run")]
-    public Animation runAnimation;
-    public float runTime = 3f;
-
     private List<string> takenMoney = new List<string>();
 
     // Counts pile n as taken; true once every pile in tobeObjectGroup is taken.
@@ -50,15 +46,6 @@ public class BankGame : LevelGame {
         foreach (GameObject obj in deactivateList) {
             obj.SetActive(false);
         }
-    }
-
-    public void StartRunAnim() {
-        runAnimation.Play();
-        Invoke("RunAnim_End", runTime);
-    }
-
-    void RunAnim_End() {
-        EndGame(true);
     }
 
     // The bank's cameras go down.

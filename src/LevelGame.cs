@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// What the level controllers share: the core, the main timer, steps that wait for the progress
-/// bar, and the single end of the level.
+/// bar, the getaway, and the single end of the level.
 /// </summary>
 public class LevelGame : MonoBehaviour {
     public CoreScript CoreSystem;
@@ -11,6 +11,10 @@ public class LevelGame : MonoBehaviour {
     [Header("Main Timer")]
     public int mainTime = 300;
     public Text timerText;
+
+    [Header("Run")]
+    public Animation runAnimation;
+    public float runTime = 3f;
 
     private bool ended;
     private string afterProgress;
@@ -43,6 +47,16 @@ public class LevelGame : MonoBehaviour {
             Invoke(afterProgress, 0f);
             afterProgress = null;
         }
+    }
+
+    // Plays the getaway, then ends the level won.
+    public void StartRunAnim() {
+        runAnimation.Play();
+        Invoke("RunAnim_End", runTime);
+    }
+
+    void RunAnim_End() {
+        EndGame(true);
     }
 
     // Ends the level once; the end window reads PlayerSystem.GameSucceded.

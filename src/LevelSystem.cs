@@ -23,22 +23,24 @@ public class LevelSystem : MonoBehaviour {
         return string.IsNullOrEmpty(sceneName) ? ID : GetLevelID(sceneName);
     }
 
+    private GameLevel Level(int ID, string sceneName) {
+        return GameLevels[LevelID(ID, sceneName)];
+    }
+
     public string GetLevelName(int ID, string sceneName, Languages lang) {
-        GameLevel level = GameLevels[LevelID(ID, sceneName)];
-        return lang == Languages.ENGLISH ? level.Name : level.TRName;
+        return lang == Languages.ENGLISH ? Level(ID, sceneName).Name : Level(ID, sceneName).TRName;
     }
 
     public string GetLevelDescription(int ID, string sceneName, Languages lang) {
-        GameLevel level = GameLevels[LevelID(ID, sceneName)];
-        return lang == Languages.ENGLISH ? level.Description : level.TRDescription;
+        return lang == Languages.ENGLISH ? Level(ID, sceneName).Description : Level(ID, sceneName).TRDescription;
     }
 
     public int GetLevelProfit(int ID, string sceneName) {
-        return GameLevels[LevelID(ID, sceneName)].Profit;
+        return Level(ID, sceneName).Profit;
     }
 
     public int GetLevelStatPlus(int ID, string sceneName) {
-        return GameLevels[LevelID(ID, sceneName)].StatPlus;
+        return Level(ID, sceneName).StatPlus;
     }
 
     public bool GetLevelCompleted(int ID, string sceneName = null) {

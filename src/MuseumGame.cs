@@ -17,10 +17,6 @@ public class MuseumGame : LevelGame {
     public AudioClip walkieAudio;
     public bool taked;
 
-    [Header("Run")]
-    public Animation runAnimation;
-    public float runTime = 3f;
-
     public void Hacked(bool success) {
         if (success) {
             Destroy(hackPoint);
@@ -57,14 +53,5 @@ public class MuseumGame : LevelGame {
     void DisplayGlass_Cut() {
         Destroy(displayGlass);
         pickup.SetActive(true);
-    }
-
-    public void StartRunAnim() {
-        runAnimation.Play();
-        Invoke("RunAnim_End", runTime);
-    }
-
-    void RunAnim_End() {
-        EndGame(true);
     }
 }
