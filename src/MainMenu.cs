@@ -166,6 +166,7 @@ public class MainMenu : MonoBehaviour
         if (success)
         {
             CoreSystem.SaveSystem.GiveMoney(2000);
+            moneyText.text = "$" + CoreSystem.SaveSystem.GetMoney();
         }
         else
         {
@@ -205,6 +206,9 @@ public class MainMenu : MonoBehaviour
         CoreSystem.LanguageSystem.forMenuShow = true;
         CoreSystem.FirstDataSave();
         CoreSystem.LanguageSystem.forMenuShow = false;
+        CoreSystem.PlayerMasks = CoreSystem.ItemSystem.GetItems(ItemTypes.Mask);
+        CoreSystem.PlayerGuns = CoreSystem.ItemSystem.GetItems(ItemTypes.Gun);
+        CoreSystem.PlayerAttachments = CoreSystem.ItemSystem.GetItems(ItemTypes.Attachment);
         PlaceDatas();
     }
     #endregion Settings & Datas
@@ -643,7 +647,7 @@ public class MainMenu : MonoBehaviour
             Destroy(currentPreviewObj);
         currentPreviewObj = Instantiate(CoreSystem.ItemSystem.GetItemPrefab(ItemTypes.Mask, ID), MaskObjects.transform);
         currentPreviewObj.layer = 10;
-        curShopIndex = ID;
+        curShopIndex = CoreSystem.PlayerMasks.FindIndex(m => m == ID);
         invMaskName.text = CoreSystem.LanguageSystem.TranslateOneThing(CoreSystem.ItemSystem.GetItemName(ItemTypes.Mask, ID), Languages.ENGLISH, CoreSystem.currentLang);
         invMaskButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Mask, ID)) ? "SELECTED" : "SELECT", Languages.ENGLISH, CoreSystem.currentLang);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
@@ -662,7 +666,7 @@ public class MainMenu : MonoBehaviour
         {
             currentPreviewObj = Instantiate(CoreSystem.ItemSystem.GetItemPrefab(ItemTypes.Attachment, ID), AttachmentObjects.transform);
             currentPreviewObj.layer = 10;
-            curShopIndex = ID;
+            curShopIndex = CoreSystem.PlayerAttachments.FindIndex(a => a == ID);
             invAttName.text = CoreSystem.LanguageSystem.TranslateOneThing(CoreSystem.ItemSystem.GetItemName(ItemTypes.Attachment, ID), Languages.ENGLISH, CoreSystem.currentLang);
             invAttButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Attachment, ID)) ? "SELECTED" : "SELECT", Languages.ENGLISH, CoreSystem.currentLang);
             if (!currentPreviewObj.GetComponent<ShowTurntable>())
@@ -724,7 +728,7 @@ public class MainMenu : MonoBehaviour
         if (CoreSystem.SaveSystem.GetDefaultAttachment().Length > 0)
             Load_InvAttachmentItem(CoreSystem.ItemSystem.GetItemID(ItemTypes.Attachment, CoreSystem.SaveSystem.GetDefaultAttachment()));
         else
-            Load_InvAttachmentItem((CoreSystem.PlayerAttachments.Count == 0) ? 111 : 0);
+            Load_InvAttachmentItem((CoreSystem.PlayerAttachments.Count == 0) ? 111 : CoreSystem.PlayerAttachments[0]);
         currentMenu = ItemTypes.Attachment;
     }
 
@@ -734,13 +738,13 @@ public class MainMenu : MonoBehaviour
         {
             curShopIndex--;
             if (currentMenu == ItemTypes.Mask)
-                Load_InvMaskItem(curShopIndex);
+                Load_InvMaskItem(CoreSystem.PlayerMasks[curShopIndex]);
             else if (currentMenu == ItemTypes.Gun)
                 Load_PGunItem(pGuns[curShopIndex]);
             else if (currentMenu == ItemTypes.SGun)
                 Load_SGunItem(sGuns[curShopIndex]);
             else if (currentMenu == ItemTypes.Attachment)
-                Load_InvAttachmentItem(curShopIndex);
+                Load_InvAttachmentItem(CoreSystem.PlayerAttachments[curShopIndex]);
             if (!currentPreviewObj.GetComponent<ShowTurntable>())
                 currentPreviewObj.AddComponent<ShowTurntable>();
         }
@@ -753,7 +757,7 @@ public class MainMenu : MonoBehaviour
             if (curShopIndex < CoreSystem.PlayerMasks.Count - 1)
             {
                 curShopIndex++;
-                Load_InvMaskItem(curShopIndex);
+                Load_InvMaskItem(CoreSystem.PlayerMasks[curShopIndex]);
             }
         }
         else if (currentMenu == ItemTypes.Gun)
@@ -777,7 +781,7 @@ public class MainMenu : MonoBehaviour
             if (curShopIndex < CoreSystem.PlayerAttachments.Count - 1)
             {
                 curShopIndex++;
-                Load_InvAttachmentItem(curShopIndex);
+                Load_InvAttachmentItem(CoreSystem.PlayerAttachments[curShopIndex]);
             }
         }
     }
@@ -791,14 +795,14 @@ public class MainMenu : MonoBehaviour
     {
         if (currentMenu == ItemTypes.Mask)
         {
-            if (CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Mask, curShopIndex))
+            if (CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Mask, CoreSystem.PlayerMasks[curShopIndex]))
             {
                 CoreSystem.SaveSystem.SetDefaultMask(string.Empty);
                 invMaskButton.text = CoreSystem.LanguageSystem.TranslateOneThing("SELECT", Languages.ENGLISH, CoreSystem.currentLang);
             }
             else
             {
-                CoreSystem.SaveSystem.SetDefaultMask(CoreSystem.ItemSystem.GetItemName(ItemTypes.Mask, curShopIndex));
+                CoreSystem.SaveSystem.SetDefaultMask(CoreSystem.ItemSystem.GetItemName(ItemTypes.Mask, CoreSystem.PlayerMasks[curShopIndex]));
                 invMaskButton.text = CoreSystem.LanguageSystem.TranslateOneThing("SELECTED", Languages.ENGLISH, CoreSystem.currentLang);
             }
         }
@@ -830,14 +834,14 @@ public class MainMenu : MonoBehaviour
         }
         else if (currentMenu == ItemTypes.Attachment)
         {
-            if (CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Attachment, curShopIndex))
+            if (CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Attachment, CoreSystem.PlayerAttachments[curShopIndex]))
             {
                 CoreSystem.SaveSystem.SetDefaultAttachment(string.Empty);
                 invAttButton.text = CoreSystem.LanguageSystem.TranslateOneThing("SELECT", Languages.ENGLISH, CoreSystem.currentLang);
             }
             else
             {
-                CoreSystem.SaveSystem.SetDefaultAttachment(CoreSystem.ItemSystem.GetItemName(ItemTypes.Attachment, curShopIndex));
+                CoreSystem.SaveSystem.SetDefaultAttachment(CoreSystem.ItemSystem.GetItemName(ItemTypes.Attachment, CoreSystem.PlayerAttachments[curShopIndex]));
                 invAttButton.text = CoreSystem.LanguageSystem.TranslateOneThing("SELECTED", Languages.ENGLISH, CoreSystem.currentLang);
             }
         }

@@ -96,6 +96,7 @@ public class MenuTests
         var output = game.Do("click MainMenu.DeleteAllData");
         Assert.Contains("moneyText: $2000", output);
         Assert.Equal(new[] { "M4 Rail" }, game.Save.GetItemNames(ItemTypes.Attachment));
+        Assert.Equal(new List<int> { 0 }, game.Core.PlayerAttachments);
         Assert.True(game.Save.IsAbleToShow());
     }
 
@@ -147,10 +148,17 @@ public class MenuTests
         Assert.Equal("", game.Save.GetDefaultPGun());
         Assert.Contains("invPGName: Pistol Bandit", game.Do("click MainMenu.InvPreviousButton_Click"));
 
-        game.Do("click MainMenu.InvCloseButton_Click", "click MainMenu.InvMaskShop_Show", "click MainMenu.InvSelectButton_Click");
+        game.Do("click MainMenu.InvCloseButton_Click", "click MainMenu.MaskShop_Show", "click MainMenu.NextButton_Click", "click MainMenu.NextButton_Click",
+            "click MainMenu.BuyNSelectButton_Click", "click MainMenu.AttachmentShop_Show", "click MainMenu.NextButton_Click", "click MainMenu.NextButton_Click",
+            "click MainMenu.BuyNSelectButton_Click", "click MainMenu.CloseButton_Click");
+        game.Do("click MainMenu.InvMaskShop_Show", "click MainMenu.InvSelectButton_Click");
         Assert.Equal("", game.Save.GetDefaultMask());
+        game.Do("click MainMenu.InvNextButton_Click", "click MainMenu.InvSelectButton_Click");
+        Assert.Equal(("Skull Mask", "Skull Mask"), (game.Text("invMaskName"), game.Save.GetDefaultMask()));
         game.Do("click MainMenu.InvCloseButton_Click", "click MainMenu.InvAttachmentShop_Show", "click MainMenu.InvSelectButton_Click");
         Assert.Equal("M4 Rail", game.Save.GetDefaultAttachment());
+        game.Do("click MainMenu.InvNextButton_Click", "click MainMenu.InvSelectButton_Click");
+        Assert.Equal(("Silencer", "Silencer"), (game.Text("invAttName"), game.Save.GetDefaultAttachment()));
     }
 
     [Fact]
