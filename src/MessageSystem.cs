@@ -46,8 +46,9 @@ public class MessageSystem : MonoBehaviour
     {
         fadeMsgBox.SetActive(true);
         fadeMsgContent.text = content;
-        // Each call queues its own hide after 3 scaled seconds, so a second message shown within 3
-        // seconds can vanish early. The timer also stalls while timeScale is 0.
+        // A new message drops the hide that an earlier one queued and waits 3 scaled seconds of its
+        // own. The timer stalls while timeScale is 0.
+        CancelInvoke("HideFadeMsgBox");
         Invoke("HideFadeMsgBox", 3);
     }
 

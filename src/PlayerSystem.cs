@@ -239,12 +239,13 @@ public class PlayerSystem : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clears the target on leaving any trigger, including marker triggers, so overlapping triggers
-    /// can drop an interact that is still in range.
+    /// Clears the target on leaving its own trigger; leaving a marker or another trigger keeps it.
     /// </summary>
     void OnTriggerExit(Collider other) {
-        currentInteract = null;
-        interactWindow.SetActive(false);
+        if (other.gameObject == currentInteract) {
+            currentInteract = null;
+            interactWindow.SetActive(false);
+        }
     }
 
     void OnCollisionEnter(Collision collision) {
