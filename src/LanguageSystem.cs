@@ -57,13 +57,13 @@ public class LanguageSystem : MonoBehaviour {
                 if (tText.tag == "TransText") {
                     if (to == Languages.ENGLISH) {
                         try{ 
-                            tText.text = Translates.Find(t => (from == Languages.ENGLISH ? t.TRKey : t.TRKey) == tText.text).ENKey;
+                            tText.text = Translates.Find(t => t.TRKey == tText.text).ENKey;
                         }
                         catch{ }
                     }
                     else if (to == Languages.TÜRKÇE) {
                         try {
-                            tText.text = Translates.Find(t => (from == Languages.ENGLISH ? t.ENKey : t.ENKey) == tText.text).TRKey;
+                            tText.text = Translates.Find(t => t.ENKey == tText.text).TRKey;
                         }
                         catch { }
                     }

@@ -181,7 +181,7 @@ public class MainMenu : MonoBehaviour
         SoundSwitch.onValueChanged.AddListener(Sound_Changed);
         GraphicSwitch.value = CoreSystem.SettingsSystem.GetGraphic();
         CoreSystem.LanguageSystem.forMenuShow = true;
-        LangDropdown.value = (CoreSystem.currentLang == Languages.TÜRKÇE) ? 1 : (CoreSystem.currentLang == Languages.ENGLISH) ? 0 : 0;
+        LangDropdown.value = (CoreSystem.currentLang == Languages.TÜRKÇE) ? 1 : 0;
         CoreSystem.LanguageSystem.forMenuShow = false;
     }
 
@@ -225,7 +225,7 @@ public class MainMenu : MonoBehaviour
         curShopIndex = ID;
         chaName.text = CoreSystem.ItemSystem.GetItemName(ItemTypes.Character, ID);
         chaButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.IsDefaultItem(ItemTypes.Character, ID)) ? "SELECTED" : (CoreSystem.ItemSystem.GetHasItem(ItemTypes.Character, ID)) ? "SELECT" : "BUY", Languages.ENGLISH, CoreSystem.currentLang);
-        chaPrice.gameObject.SetActive((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Character, ID)) ? false : true);
+        chaPrice.gameObject.SetActive(!CoreSystem.ItemSystem.GetHasItem(ItemTypes.Character, ID));
         chaPrice.text = "$" + CoreSystem.ItemSystem.GetItemPrice(ItemTypes.Character, ID);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
             currentPreviewObj.AddComponent<ShowTurntable>();
@@ -240,7 +240,7 @@ public class MainMenu : MonoBehaviour
         curShopIndex = ID;
         maskName.text = CoreSystem.LanguageSystem.TranslateOneThing(CoreSystem.ItemSystem.GetItemName(ItemTypes.Mask, ID), Languages.ENGLISH, CoreSystem.currentLang);
         maskButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Mask, ID)) ? "PURCHASED" : "BUY", Languages.ENGLISH, CoreSystem.currentLang);
-        maskPrice.gameObject.SetActive((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Mask, ID)) ? false : true);
+        maskPrice.gameObject.SetActive(!CoreSystem.ItemSystem.GetHasItem(ItemTypes.Mask, ID));
         maskPrice.text = "$" + CoreSystem.ItemSystem.GetItemPrice(ItemTypes.Mask, ID);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
             currentPreviewObj.AddComponent<ShowTurntable>();
@@ -257,7 +257,7 @@ public class MainMenu : MonoBehaviour
         gunButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Gun, ID)) ? "PURCHASED" : "BUY", Languages.ENGLISH, CoreSystem.currentLang);
         gunAmmo.text = CoreSystem.ItemSystem.GetGunAmmo(ID).ToString();
         gunDamage.text = CoreSystem.ItemSystem.GetGunDamage(ID).ToString();
-        gunPrice.gameObject.SetActive((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Gun, ID)) ? false : true);
+        gunPrice.gameObject.SetActive(!CoreSystem.ItemSystem.GetHasItem(ItemTypes.Gun, ID));
         gunPrice.text = "$" + CoreSystem.ItemSystem.GetItemPrice(ItemTypes.Gun, ID);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
             currentPreviewObj.AddComponent<ShowTurntable>();
@@ -272,7 +272,7 @@ public class MainMenu : MonoBehaviour
         curShopIndex = ID;
         attName.text = CoreSystem.LanguageSystem.TranslateOneThing(CoreSystem.ItemSystem.GetItemName(ItemTypes.Attachment, ID), Languages.ENGLISH, CoreSystem.currentLang);
         attButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Attachment, ID)) ? "PURCHASED" : "BUY", Languages.ENGLISH, CoreSystem.currentLang);
-        attPrice.gameObject.SetActive((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Attachment, ID)) ? false : true);
+        attPrice.gameObject.SetActive(!CoreSystem.ItemSystem.GetHasItem(ItemTypes.Attachment, ID));
         attPrice.text = "$" + CoreSystem.ItemSystem.GetItemPrice(ItemTypes.Attachment, ID);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
             currentPreviewObj.AddComponent<ShowTurntable>();
@@ -287,7 +287,7 @@ public class MainMenu : MonoBehaviour
         curShopIndex = ID;
         equName.text = CoreSystem.LanguageSystem.TranslateOneThing(CoreSystem.ItemSystem.GetItemName(ItemTypes.Equipment, ID), Languages.ENGLISH, CoreSystem.currentLang);
         equButton.text = CoreSystem.LanguageSystem.TranslateOneThing((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Equipment, ID)) ? "PURCHASED" : "BUY", Languages.ENGLISH, CoreSystem.currentLang);
-        equPrice.gameObject.SetActive((CoreSystem.ItemSystem.GetHasItem(ItemTypes.Equipment, ID)) ? false : true);
+        equPrice.gameObject.SetActive(!CoreSystem.ItemSystem.GetHasItem(ItemTypes.Equipment, ID));
         equPrice.text = "$" + CoreSystem.ItemSystem.GetItemPrice(ItemTypes.Equipment, ID);
         if (!currentPreviewObj.GetComponent<ShowTurntable>())
             currentPreviewObj.AddComponent<ShowTurntable>();

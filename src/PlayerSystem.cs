@@ -211,7 +211,7 @@ public class PlayerSystem : MonoBehaviour {
         Destroy(invComponent.gameObject.GetComponent<CharacterController>());
         Destroy(invComponent.gameObject.GetComponent<UFPSControlFreak2Input>());
         invComponent.gameObject.transform.parent = MuseumController.heliPoint;
-        invComponent.gameObject.transform.localPosition = new Vector3(0, 0f, 0);
+        invComponent.gameObject.transform.localPosition = Vector3.zero;
     }
 
     void CivilActions() {
